@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Has no members and is not used by anything shown.
+/// </summary>
+public class DrivingLevelAsset 
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable()]
+public class Game {
+	public string savegameName;
+	public string currScene;	
+}
