@@ -6,11 +6,17 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 static class Session {
-	// Starts Play on a scene, runs the typed commands and returns what it printed.
+	static StringWriter output;
+
+	// Starts Play on a scene, runs the typed commands and returns what it has printed.
 	public static string Run (string scene, params string[] commands) {
-		StringWriter output = new StringWriter ();
+		output = new StringWriter ();
 		Console.SetOut (output);
 		Play.Start (scene);
+		return Then (commands);
+	}
+
+	public static string Then (params string[] commands) {
 		foreach (string command in commands) Play.Do (command);
 		return output.ToString ();
 	}
