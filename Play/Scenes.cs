@@ -3,10 +3,22 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Fungus;
 
 public static partial class Play {
+	// The driving level asset, made once for the whole run and kept across scene loads.
+	public static DrivingLevelHolder levelAsset;
+
 	static void Register () {
+		if (!LayerMask.layers.Contains ("Crashable")) LayerMask.layers.Add ("Crashable");
+		levelAsset = ScriptableObject.CreateInstance<DrivingLevelHolder> ();
+		DrivingLevelSerializable level = new DrivingLevelSerializable { drivingLevelName = "DrivingLevel1" };
+		level.exitList.Add (new DrivingLevelSerializable.Exit { exitName = "ExitNorth" });
+		level.exitList.Add (new DrivingLevelSerializable.Exit { exitName = "ExitSouth" });
+		levelAsset.levelList.Add (level);
 		SceneManager.scenes.Clear ();
+		SceneManager.scenes.Add (("House", House));
+		SceneManager.scenes.Add (("Driving", Driving));
 		SceneManager.scenes.Add (("Chat", Chat));
 		SceneManager.scenes.Add (("Dialogue", Dialogue));
 		SceneManager.scenes.Add (("Avatar", Avatar));
@@ -24,6 +36,51 @@ public static partial class Play {
 	// Sets a serialized field, private or public, as the inspector does.
 	static void Wire (object target, string field, object value) {
 		Assign (target, field, value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+	}
+
+	static void House () {
+		Flowchart flowchart = Make ("Flowchart").AddComponent<Flowchart> ();
+		flowchart.SetIntegerVariable ("timeSpentInHouse", 0);
+		Make ("GameControl").AddComponent<GameControl> ().theFlowChart = flowchart;
+	}
+
+	static void Driving () {
+		GameObject car = Make ("Car");
+		car.tag = "Car";
+		car.AddComponent<Rigidbody2D> ();
+		car.AddComponent<BoxCollider2D> ().size = new Vector2 (1, 2);
+		car.AddComponent<DrivingScript> ();
+		GameObject camera = Make ("Camera");
+		camera.transform.position = new Vector3 (0, 0, -10);
+		CameraFollow follow = camera.AddComponent<CameraFollow> ();
+		follow.minX = follow.minY = -50;
+		follow.maxX = follow.maxY = 50;
+		GameObject level = Make ("DrivingLevel1");
+		Wire (level.AddComponent<LevelControl> (), "levelHolder", levelAsset);
+		Exit (level, "ExitNorth", 6, "nextScene", "Chat");
+		Exit (level, "ExitSouth", -6, "crashCar", null);
+		GameObject wall = Make ("Wall", 10, 5);
+		wall.tag = "Crashable";
+		wall.layer = LayerMask.NameToLayer ("Crashable");
+		wall.AddComponent<BoxCollider2D> ().size = new Vector2 (4, 1);
+		GameObject blocking = Make ("BlockingObject", -10, 0);
+		blocking.AddComponent<BoxCollider2D> ().size = new Vector2 (4, 4);
+		blocking.AddComponent<BlockingObjectScript> ();
+	}
+
+	// A half-transparent trigger across the road.
+	static void Exit (GameObject level, string name, float y, string type, string nextScene) {
+		GameObject exit = Make (name, 0, y, level);
+		SpriteRenderer sprite = exit.AddComponent<SpriteRenderer> ();
+		sprite.sprite = new Sprite { name = "Exit" };
+		sprite.color = new Color (1, 1, 1, 0.5f);
+		BoxCollider2D box = exit.AddComponent<BoxCollider2D> ();
+		box.size = new Vector2 (4, 1);
+		box.isTrigger = true;
+		ExitObjectScript script = exit.AddComponent<ExitObjectScript> ();
+		Wire (script, "exitType", type);
+		Wire (script, "nextSceneName", nextScene);
+		Wire (script, "notPassableSprite", new Sprite { name = "Blocked" });
 	}
 
 	static void Chat () {

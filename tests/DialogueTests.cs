@@ -56,8 +56,8 @@ public class DialogueTests {
 		Assert.Contains ("BobChatBox active", output);
 		Assert.Contains ("text \"Let us go.\"", output);
 
-		output = Session.Then ("call Intro NextLine", "show Intro");
-		Assert.Contains ("Error: Scene 'Driving' couldn't be loaded", output);
-		Assert.Contains ("Intro active", output);
+		output = Session.Then ("call Intro NextLine", "show Intro", "show Car");
+		Assert.Contains ("No object named Intro", output);
+		Assert.Contains ("Car active position (0.0, 0.0, 0.0)", output);
 	}
 }
