@@ -22,6 +22,9 @@ public static partial class Play {
 		SceneManager.scenes.Add (("Chat", Chat));
 		SceneManager.scenes.Add (("Dialogue", Dialogue));
 		SceneManager.scenes.Add (("Avatar", Avatar));
+		SceneManager.scenes.Add (("Cutscene", Cutscene));
+		SceneManager.scenes.Add (("Rhythm", Rhythm));
+		SceneManager.scenes.Add (("Slider", Slider));
 		SceneManager.scenes.Add (("Basics", Basics));
 		SceneManager.scenes.Add (("Sequences", Sequences));
 	}
@@ -119,6 +122,35 @@ public static partial class Play {
 	static NPCInfo.NPCCharacter NPC (string name) {
 		return new NPCInfo.NPCCharacter { name = name, defaultAvatar = new Sprite { name = name + "Default" },
 			excitedAvatar = new Sprite { name = name + "Excited" }, sadAvatar = new Sprite { name = name + "Sad" } };
+	}
+
+	static void Cutscene () {
+		GameObject dancer = Make ("Dancer");
+		dancer.AddComponent<CutsceneTest> ();
+		dancer.AddComponent<BoxCollider2D> ();
+		GameObject flowchart = Make ("Flowchart");
+		flowchart.AddComponent<Flowchart> ();
+		ResetAnimTrigger reset = flowchart.AddComponent<ResetAnimTrigger> ();
+		reset.animator = dancer.AddComponent<Animator> ();
+		reset.parameterName = "Jump";
+	}
+
+	static void Rhythm () {
+		Flowchart flowchart = Make ("RhythmFlowchart").AddComponent<Flowchart> ();
+		flowchart.SetIntegerVariable ("totalStepCount", 0);
+		flowchart.SetIntegerVariable ("stepCount", 0);
+		RhythmStepIncrementer rhythm = Make ("Rhythm").AddComponent<RhythmStepIncrementer> ();
+		rhythm.rhythmFlowchart = flowchart;
+		rhythm.bar = Make ("Bar");
+		rhythm.shoe = Make ("Shoe");
+	}
+
+	static void Slider () {
+		Slider slider = Make ("Slider").AddComponent<Slider> ();
+		SlidingFunScript fun = Make ("SlidingFun").AddComponent<SlidingFunScript> ();
+		Wire (fun, "slider", slider);
+		Wire (fun, "textBox", Make ("SliderText").AddComponent<Text> ());
+		slider.onValueChanged += value => fun.OnValueChanged ();
 	}
 
 	static void Basics () {
