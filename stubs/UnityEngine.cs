@@ -124,8 +124,8 @@ public class Transform : Component {
 	public Transform root { get { return parent == null ? this : parent.root; } }
 
 	// Facing from the z angle, as in 2D.
-	public Vector3 up { get { float a = eulerAngles.z * Mathf.Deg2Rad; return new Vector3 (-Mathf.Sin (a), Mathf.Cos (a), 0); } }
-	public Vector3 right { get { float a = eulerAngles.z * Mathf.Deg2Rad; return new Vector3 (Mathf.Cos (a), Mathf.Sin (a), 0); } }
+	public Vector3 up { get { float a = eulerAngles.z * Mathf.Deg2Rad; return new Vector3 (-(float)Math.Sin (a), (float)Math.Cos (a), 0); } }
+	public Vector3 right { get { float a = eulerAngles.z * Mathf.Deg2Rad; return new Vector3 ((float)Math.Cos (a), (float)Math.Sin (a), 0); } }
 
 	public void Rotate (Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
 
@@ -164,13 +164,13 @@ public static class Engine {
 	}
 
 	// Calls the method of that name, private or public, as Unity's messages do.
-	public static void Send (Component target, string message, params object[] args) {
+	internal static void Send (Component target, string message, params object[] args) {
 		MethodInfo method = target.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		if (method != null && method.GetParameters ().Length == args.Length)
 			Invoke (target, method, args);
 	}
 
-	public static void Send (GameObject target, string message, params object[] args) {
+	internal static void Send (GameObject target, string message, params object[] args) {
 		foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour> ()) Send (b, message, args);
 	}
 
@@ -184,7 +184,7 @@ public static class Engine {
 public static class Input {
 	static HashSet<string> held = new HashSet<string> (), before = new HashSet<string> ();
 	static bool click;
-	public static GameObject over;
+	internal static GameObject over;
 
 	// The host sets the next frame's key held (null for none) and mouse click.
 	public static void Set (string key, bool mouseClick = false, GameObject mouseOver = null) {
@@ -222,8 +222,6 @@ public static class Debug {
 public static class Mathf {
 	public const float Deg2Rad = (float)Math.PI / 180;
 	public static float Abs (float f) { return Math.Abs (f); }
-	public static float Sin (float f) { return (float)Math.Sin (f); }
-	public static float Cos (float f) { return (float)Math.Cos (f); }
 	public static float Clamp (float value, float min, float max) { return Math.Min (Math.Max (value, min), max); }
 	public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp (t, 0, 1); }
 }
@@ -276,7 +274,6 @@ public class SpriteRenderer : Component {
 public class Animator : Component {
 	public Dictionary<string, bool> parameters = new Dictionary<string, bool> ();
 	public void SetBool (string name, bool value) { parameters [name] = value; }
-	public bool GetBool (string name) { return parameters.GetValueOrDefault (name); }
 	public void SetTrigger (string name) { parameters [name] = true; }
 	public void ResetTrigger (string name) { parameters [name] = false; }
 }
