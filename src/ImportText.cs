@@ -26,8 +26,8 @@ public class ImportText : MonoBehaviour {
 
 	public List<List<string>> importer(string filename){
 
-		// Reads the file from disk under the Assets path.
-		System.IO.StreamReader myFile = new System.IO.StreamReader( Application.dataPath + "/Resources/Dialogue/" + filename + ".txt")	;
+		// Reads the file from the Resources folder, which a built player holds as well as the editor.
+		System.IO.StringReader myFile = new System.IO.StringReader( Resources.Load<TextAsset> ("Dialogue/" + filename).text)	;
 		// Splits only on "\r\n", so a file with just "\n" line endings comes out as a single line.
 		// Blank lines are dropped.
 		tempList = myFile.ReadToEnd().Split(new[] {"\r\n"}, System.StringSplitOptions.RemoveEmptyEntries).ToList();

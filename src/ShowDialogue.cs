@@ -10,7 +10,7 @@ public class ShowDialogue : MonoBehaviour {
 
 	private List<string> tempTextList = new List<string> ();
 	private int currCharacter;
-	private System.IO.StreamReader fileRef;
+	private System.IO.StringReader fileRef;
 
 	/// <summary>
 	/// Index 0 of each block is the character name, so the text starts at 1.
@@ -20,7 +20,7 @@ public class ShowDialogue : MonoBehaviour {
 	private List<GameObject>charChatBox = new List<GameObject>();
 
 	void Start () {
-		LoadText (this.gameObject.name + ".txt");
+		if (!LoadText (this.gameObject.name)) return;
 		for (int i = 0; i < characterList.Count; i++) {
 
 			//remove the positional character that represents positioning on the screen
@@ -49,11 +49,13 @@ public class ShowDialogue : MonoBehaviour {
 	//store text file from Resources folder into a list for the chatboxes.
 	bool LoadText (string fileName) { 
 
-		try { fileRef = new System.IO.StreamReader (Application.dataPath + "/Resources/Cutscenes and Dialogues/" + fileName);	} 
-		catch (System.IO.FileNotFoundException) { Debug.Log ("File txt for dialogue not found."); return false; }	//if the file is not found, show error message.
+		TextAsset file = Resources.Load<TextAsset> ("Cutscenes and Dialogues/" + fileName);
+		if (file == null) { Debug.Log ("File txt for dialogue not found."); return false; }	//if the file is not found, show error message.
+		fileRef = new System.IO.StringReader (file.text);
 
-		// Each block ends with "/end"; its lines become one entry of characterList.
-		tempTextList = fileRef.ReadToEnd ().Split (new[] {"/end"}, System.StringSplitOptions.RemoveEmptyEntries).ToList();
+		// Each block ends with "/end"; its lines become one entry of characterList. The line break
+		// after the last "/end" is trimmed, so it makes no empty block.
+		tempTextList = fileRef.ReadToEnd ().TrimEnd ().Split (new[] {"/end"}, System.StringSplitOptions.RemoveEmptyEntries).ToList();
 
 		for (int i = 0; i < tempTextList.Count; i++) {
 			characterList.Add (tempTextList [i].Split (new [] {"\r\n"}, System.StringSplitOptions.RemoveEmptyEntries).ToList());

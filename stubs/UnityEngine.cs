@@ -266,6 +266,19 @@ public struct Color32 {
 // A blank placeholder for art: only its name.
 public class Sprite : Object { }
 
+public class TextAsset : Object {
+	public string text;
+}
+
+// A built player's Resources: the folder that the build copies next to the program.
+public static class Resources {
+	public static T Load<T> (string path) where T : TextAsset, new () {
+		string file = Application.dataPath + "/Resources/" + path + ".txt";
+		if (!System.IO.File.Exists (file)) return null;
+		return new T { name = System.IO.Path.GetFileName (path), text = System.IO.File.ReadAllText (file) };
+	}
+}
+
 public class SpriteRenderer : Component {
 	public Sprite sprite;
 	public Color color = new Color (1, 1, 1, 1);

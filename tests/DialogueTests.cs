@@ -30,8 +30,8 @@ public class DialogueTests {
 		Session.Run ("Dialogue");
 		((DialougeInfo)Object.FindObjectOfType (typeof (DialougeInfo))).dialogueList [1].filename = "Missing";
 		string output = Session.Then ("click", "click", "show Dialogue_Text");
-		Assert.Contains ("FileNotFoundException", output);
-		Assert.Contains ("text \"And I am Bob.\"", output.Substring (output.IndexOf ("FileNotFoundException")));
+		Assert.Contains ("NullReferenceException", output);
+		Assert.Contains ("text \"And I am Bob.\"", output.Substring (output.IndexOf ("NullReferenceException")));
 	}
 
 	[Fact]
@@ -47,7 +47,9 @@ public class DialogueTests {
 
 	[Fact]
 	public void ChatShowsEachCharactersLinesInTurnThenLoadsTheNextScene () {
+		// Intro.txt ends with a line break after its last "/end", as a text file does.
 		string output = Session.Run ("Chat", "show AliceChatBox", "show BobChatBox", "call Intro NextLine", "show AliceDialogue", "call Intro NextLine", "show AliceChatBox", "show BobChatBox");
+		Assert.DoesNotContain ("Exception", output);
 		Assert.Contains ("AliceChatBox active", output);
 		Assert.Contains ("text \"Hi Bob!\"", output);
 		Assert.Contains ("BobChatBox inactive", output);
