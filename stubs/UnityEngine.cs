@@ -275,7 +275,7 @@ public static class Resources {
 	public static T Load<T> (string path) where T : TextAsset, new () {
 		string file = Application.dataPath + "/Resources/" + path + ".txt";
 		if (!System.IO.File.Exists (file)) return null;
-		return new T { name = System.IO.Path.GetFileName (path), text = System.IO.File.ReadAllText (file) };
+		return new T { text = System.IO.File.ReadAllText (file) };
 	}
 }
 
