@@ -48,8 +48,8 @@ public class DrivingLevelHolder : ScriptableObject
     /// Throws if either the level or the exit name is not found, since both lookups can return
     /// null.
     /// </summary>
-    public void SetExitCrashedBool(string levelName, string exitName, bool boolean)
+    public void SetExitCrashedBool(string levelName, string exitName, bool crashedBefore)
     {
-        FindLevelByName(levelName).FindExitByName(exitName).crashedBefore = boolean;
+        FindLevelByName(levelName).FindExitByName(exitName).crashedBefore = crashedBefore;
     }
 }

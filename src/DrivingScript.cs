@@ -17,8 +17,8 @@ public class DrivingScript : MonoBehaviour {
 	void Update() {
 		// NameToLayer gives the layer index, and the shift turns it into the bit mask that Raycast
 		// expects.
-		int layerMask = LayerMask.NameToLayer("Crashable");
-		int layerBit = 1 << layerMask;
+		int layerIndex = LayerMask.NameToLayer("Crashable");
+		int layerBit = 1 << layerIndex;
 
 		Debug.DrawLine ( transform.position, (transform.position + transform.up * dist) );
 
