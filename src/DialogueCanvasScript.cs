@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Fungus;
 
 /* 
- * DialogCanvasScript.cs
+ * DialogueCanvasScript.cs
  * This script will be added to NPCAvatar (a GameObject in DialogueCanvas)
  * This script will contain all the required implementations for 
  * interactions between Fungus Flowchart and changing NPC Avatars

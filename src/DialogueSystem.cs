@@ -121,7 +121,7 @@ public class DialogueSystem : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Nothing shown calls this private copy.
+	/// Nothing calls this private copy.
 	/// </summary>
 	void SetAvatarType (AvatarType type) {
 		switch (type) {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Has no members and is not used by anything shown.
+/// Has no members and nothing uses it.
 /// </summary>
 public class DrivingLevelAsset 
 {

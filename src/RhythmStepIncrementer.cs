@@ -10,8 +10,8 @@ public class RhythmStepIncrementer : MonoBehaviour {
     private float barY;
 
     /// <summary>
-    /// Starting at 999 means the check below never counts a press as too soon; nothing shown here
-    /// ever changes it.
+    /// Starting at 999 means the check below never counts a press as too soon; nothing here ever
+    /// changes it.
     /// </summary>
     public float timeSinceLastPress = 999;
 
